@@ -37,7 +37,6 @@ public class Host
         {
             scripts = new GameObject("Menu");
             ChangeScene menu = scripts.AddComponent<ChangeScene>();
-            // BlackImage and BlackImage1 start white, since their end checks test the red channel.
             menu.BlackImage = Black("BlackImage", false, new Color(1f, 1f, 1f, 0f));
             menu.BlackImage1 = Black("BlackImage1", false, new Color(1f, 1f, 1f, 0f));
             menu.BlackImage2 = Black("BlackImage2", true, new Color(0f, 0f, 0f, 1f));

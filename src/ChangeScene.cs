@@ -22,9 +22,8 @@ public class ChangeScene : MonoBehaviour
             Color toColr = new Color(0f, 0f, 0f, 0.9f);
             BIMG.color = Color.Lerp(BIMG.color, toColr, fadeSpeed * Time.deltaTime);
         }
-        // The quit check runs every frame whether or not exit was requested, so it fires as soon
-        // as BlackImage's red channel is below 0.01.
-        if (BIMG.color.r < 0.01f)
+        // Lerp only approaches 0.9, so 0.89 is the cutoff for quitting once exit was requested.
+        if (startExit && BIMG.color.a > 0.89f)
         {
             Application.Quit();
         }
@@ -34,9 +33,9 @@ public class ChangeScene : MonoBehaviour
             Color toColr = new Color(0f, 0f, 0f, 1f);
             BIMG1.color = Color.Lerp(BIMG1.color, toColr, fadeSpeed * Time.deltaTime);
         }
-        // Like the quit check, this runs every frame and tests red, not alpha, so BlackImage1
-        // loads scene 1 whenever its colour starts near black.
-        if (BIMG1.color.r < 0.01f)
+        // Lerp only approaches 1, so 0.99 is the cutoff for loading scene 1 once start was
+        // requested.
+        if (startGame && BIMG1.color.a > 0.99f)
         {
             UnityEngine.SceneManagement.SceneManager.LoadScene(1);
         }

@@ -145,6 +145,8 @@ public class TextShow_NameShow : MonoBehaviour
     {
         // The script is split again on every call instead of being kept from Start.
         string[] allRecord = textscript.Split('\n');//会返回一个string数组,根据'\n'截断textscript,每个string对应一行内容
+        // After the last entry there is no next code line, so the last entry stays on screen.
+        if (Line * 3 + 2 >= allRecord.Length) return;
         Line++;
 
         // Entry n starts at element (n - 1) * 3; for Line 2 that is name at 3, text at 4, code at

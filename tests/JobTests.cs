@@ -34,6 +34,13 @@ public class JobTests
         Assert.False(Get("BlackImage2").activeSelf);
         Assert.Equal(0, host.scene);
         Assert.False(host.quit);
+        // Black, transparent exit and start images neither quit nor start the game unasked.
+        host.Load(0);
+        Get("BlackImage").GetComponent<Image>().color = new Color(0f, 0f, 0f, 0f);
+        Get("BlackImage1").GetComponent<Image>().color = new Color(0f, 0f, 0f, 0f);
+        host.Run(Host.FramesPerLine);
+        Assert.Equal(0, host.scene);
+        Assert.False(host.quit);
     }
 
     [Fact]
@@ -130,5 +137,8 @@ public class JobTests
         Click("NextLine", 3);
         Shows("TextName \"广&榎\"", "TextWhite \"第37行：<<<<<<<<程序测试完毕>>>>>>>>恭喜恭喜\"",
             "LiHui1 a1 (-350, -540)", "LiHui2 b1 (350, -540)");
+        // A click after the last entry leaves it on screen.
+        Click("NextLine");
+        Shows("TextName \"广&榎\"", "TextWhite \"第37行：<<<<<<<<程序测试完毕>>>>>>>>恭喜恭喜\"");
     }
 }
