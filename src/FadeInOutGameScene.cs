@@ -7,7 +7,7 @@ public class FadeInOutGameScene : MonoBehaviour
 {
     private void Start()
     {
-        // Start sets InGamee, so every load of this scene begins with BlackImage fading towards
+        // Start sets inGame, so every load of this scene begins with BlackImage fading towards
         // transparent.
         InGame();
         BIMG = BlackImage.GetComponent<UnityEngine.UI.Image>();
@@ -17,7 +17,7 @@ public class FadeInOutGameScene : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        if (InGamee)
+        if (inGame)
         {
             BlackImage.SetActive(true);
             Color toColr = new Color(0f, 0f, 0f, 0f);
@@ -29,7 +29,7 @@ public class FadeInOutGameScene : MonoBehaviour
         {
             BlackImage.SetActive(false);
         }
-        if (OutGamee)
+        if (outGame)
         {
             BlackImage1.SetActive(true);
             Color toColr = new Color(0f, 0f, 0f, 1f);
@@ -45,18 +45,18 @@ public class FadeInOutGameScene : MonoBehaviour
 
     public void InGame()  //从菜单到游戏
     {
-        InGamee = true;
+        inGame = true;
     }
     public void OutGame()  //从游戏到菜单
     {
-        OutGamee = true;
+        outGame = true;
     }
     //Fade
 
     public GameObject BlackImage;
     public GameObject BlackImage1;
-    bool InGamee = false;  //判断回到菜单还是从菜单回到游戏
-    bool OutGamee = false;
+    bool inGame = false;  //判断回到菜单还是从菜单回到游戏
+    bool outGame = false;
     UnityEngine.UI.Image BIMG;
     UnityEngine.UI.Image BIMG1;
     public float fadeSpeed = 1f;
