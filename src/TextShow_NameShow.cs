@@ -106,9 +106,9 @@ public class TextShow_NameShow : MonoBehaviour
             }
             else if (look == 3)
             {
-                // c - 48 turns the digit character into its value; for b3, 4 * (2 - 1) + 3 = 7,
+                // c - '0' turns the digit character into its value; for b3, 4 * (2 - 1) + 3 = 7,
                 // which is b3 in SPRT.
-                LiHuiImg[lookLi].sprite = SPRT[4 * (lookLi - 1) + c - 48];
+                LiHuiImg[lookLi].sprite = SPRT[4 * (lookLi - 1) + c - '0'];
                 look = 1;
                 lookLi = 0;
             }
@@ -187,7 +187,7 @@ public class TextShow_NameShow : MonoBehaviour
             }
             else if (look == 3)
             {
-                LiHuiImg[lookLi].sprite = SPRT[4 * (lookLi - 1) + c - 48];
+                LiHuiImg[lookLi].sprite = SPRT[4 * (lookLi - 1) + c - '0'];
                 look = 1;
                 lookLi = 0;
             }
