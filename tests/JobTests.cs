@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test for each job of shared/design.md, played through example/'s scenes and frames.
+// One test for each thing the game does, played through example/'s scenes and frames.
 // The engine's quit and load requests are shared, so the tests stay in this one class and run in turn.
 public class JobTests
 {
